@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace EvteRel.Pages
+{
+    public class SynagoguesPage : ContentPage
+    {
+    }
+}
