@@ -15,6 +15,11 @@ namespace EvteRel.Phone
     {
         private static readonly object alerts = new object();
 
+        private readonly App app;
+
+        /// <summary>
+        /// The pages on the screen, from the root down to the current tab or pushed page.
+        /// </summary>
         private List<Page> shown = new List<Page>();
 
         static Phone()
@@ -31,24 +36,17 @@ namespace EvteRel.Phone
             var services = new PhonePlatform(platform == "ios" ? Device.iOS : Device.Android);
             Device.PlatformServices = services;
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(services);
-            App = new App(platform == "ios" ? new IOSProvider() : (IProvider)new AndroidProvider());
+            app = new App(platform == "ios" ? new IOSProvider() : (IProvider)new AndroidProvider());
             WebView.ReloadRequested += (sender, e) => Console.WriteLine("[web view] reload");
             Show();
         }
-
-        public App App { get; }
 
         /// <summary>
         /// The tabbed page's navigation, opened over the main page by "tabs"; null while the main page shows.
         /// </summary>
         public NavigationPage Tabs { get; private set; }
 
-        /// <summary>
-        /// The pages on the screen, from the root down to the current tab or pushed page.
-        /// </summary>
-        public IReadOnlyList<Page> Shown => shown;
-
-        private WebView WebView => Descendants(App.MainPage).OfType<WebView>().First();
+        private WebView WebView => Descendants(app.MainPage).OfType<WebView>().First();
 
         /// <summary>
         /// Runs one typed command; returns what the phone has to say of it, or null.
@@ -150,7 +148,7 @@ namespace EvteRel.Phone
         private void Show()
         {
             var now = new List<Page>();
-            for (Page page = (Page)Tabs ?? App.MainPage; page != null; page = (page as IPageContainer<Page>)?.CurrentPage)
+            for (Page page = (Page)Tabs ?? app.MainPage; page != null; page = (page as IPageContainer<Page>)?.CurrentPage)
             {
                 page.IsPlatformEnabled = true;
                 now.Add(page);
