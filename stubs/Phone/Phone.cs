@@ -17,6 +17,8 @@ namespace EvteRel.Phone
 
         private readonly App app;
 
+        private readonly WebView webView;
+
         /// <summary>
         /// The pages on the screen, from the root down to the current tab or pushed page.
         /// </summary>
@@ -37,7 +39,8 @@ namespace EvteRel.Phone
             Device.PlatformServices = services;
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(services);
             app = new App(platform == "ios" ? new IOSProvider() : (IProvider)new AndroidProvider());
-            WebView.ReloadRequested += (sender, e) => Console.WriteLine("[web view] reload");
+            webView = Descendants(app.MainPage).OfType<WebView>().First();
+            webView.ReloadRequested += (sender, e) => Console.WriteLine("[web view] reload");
             Show();
         }
 
@@ -45,8 +48,6 @@ namespace EvteRel.Phone
         /// The tabbed page's navigation, opened over the main page by "tabs"; null while the main page shows.
         /// </summary>
         public NavigationPage Tabs { get; private set; }
-
-        private WebView WebView => Descendants(app.MainPage).OfType<WebView>().First();
 
         /// <summary>
         /// Runs one typed command; returns what the phone has to say of it, or null.
@@ -59,12 +60,12 @@ namespace EvteRel.Phone
             {
                 case "link":
                     var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = words[1] }, words[1]);
-                    WebView.SendNavigating(navigating);
+                    webView.SendNavigating(navigating);
                     if (navigating.Cancel)
                         said = "navigation cancelled";
                     else
                     {
-                        WebView.Source = words[1];
+                        webView.Source = words[1];
                         said = "loads " + words[1];
                     }
                     break;
