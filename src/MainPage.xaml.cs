@@ -46,21 +46,20 @@ namespace EvteRel
         {
             if (e.Url.StartsWith("whatsapp://"))
             {
+                e.Cancel = true;
                 await Share.RequestAsync(new ShareTextRequest
                 {
                     Title = "באר התורה",
                     Text = "באר התורה - אפליקציה המספקת מידע מעודכן אודות זמני תפילות ושיעורים המתקיימים בבאר יעקב.",
                     Uri = "https://play.google.com/store/apps/details?id=com.syrelor.beerhatora&gl=IL"
                 });
-                // Set after the await, so the web view may already have acted on the event.
-                e.Cancel = true;
             }
             else if (e.Url.StartsWith("waze://"))
             {
                 try
                 {
-                    await App.CurrentProvider.OpenMapAsync(e.Url);
                     e.Cancel = true;
+                    await App.CurrentProvider.OpenMapAsync(e.Url);
                 }
                 catch
                 {

@@ -13,15 +13,18 @@ namespace EvteRel.Pages
 
         private string menuItemTest;
 
+        private int? menuItemId;
+
         #endregion Fields
 
         #region Constructors
 
-        public PrayersPage(string menuItemText = null)
+        public PrayersPage(string menuItemText = null, int? menuItemId = null)
         {
             InitializeComponent();
 
             menuItemTest = menuItemText;
+            this.menuItemId = menuItemId;
         }
 
         public PrayersPage() : this(null)
@@ -36,7 +39,7 @@ namespace EvteRel.Pages
         {
             // A new view model is built every time the page appears, including on return from a
             // pushed page, so the list is rebuilt each time.
-            BindingContext = new MenuViewModel(menuItemTest);
+            BindingContext = new MenuViewModel(menuItemTest, menuItemId);
 
             base.OnAppearing();
         }
@@ -51,9 +54,9 @@ namespace EvteRel.Pages
                 return;
             }
 
-            // The tapped row's title becomes the next page's menuItemText, so each level is chosen
-            // by title.
-            await Navigation.PushAsync(new PrayersPage(selectedItem.Title));
+            // The tapped row's title becomes the next page's menuItemText and its id chooses the
+            // next level.
+            await Navigation.PushAsync(new PrayersPage(selectedItem.Title, selectedItem.Id));
         }
         #endregion Methods
     }

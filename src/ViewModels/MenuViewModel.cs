@@ -22,7 +22,7 @@ namespace EvteRel.ViewModels
 
         private SyanagoguesRepository repository;
 
-        public MenuViewModel(string menuItemText = null)
+        public MenuViewModel(string menuItemText = null, int? menuItemId = null)
         {
             repository = new SyanagoguesRepository();
             CurrentTabTitle = menuItemText;
@@ -38,9 +38,8 @@ namespace EvteRel.ViewModels
             }
             else
             {
-                // Items are matched by Title, so the first of any duplicate titles wins; an
-                // unknown title yields null and the next line throws.
-                var selectedItem = menu.FirstOrDefault(t => t.Title == menuItemText);
+                // Items are matched by Id; an unknown id yields null and the next line throws.
+                var selectedItem = menu.FirstOrDefault(t => t.Id == menuItemId);
                 // Activity groups and leaf items show prayers for that place instead of child menu
                 // entries.
                 if (selectedItem.IsActivityGroup || !menu.Any(t => t.ParentId == selectedItem.Id))

@@ -1,6 +1,7 @@
 // A plain stand-in for the phone's own services, which the Xamarin.Essentials package reaches on a
 // phone: the network state comes from this machine, and the share sheet, the launcher and the map
-// only print what they were handed.
+// only print what they were handed. The share sheet and the map open over the app, so, as on a phone,
+// their calls finish a moment later, after the caller's event has returned.
 using System;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
@@ -51,10 +52,10 @@ namespace Xamarin.Essentials
 
     public static class Share
     {
-        public static Task RequestAsync(ShareTextRequest request)
+        public static async Task RequestAsync(ShareTextRequest request)
         {
             Console.WriteLine($"[share sheet] {request.Title} | {request.Text} | {request.Uri}");
-            return Task.CompletedTask;
+            await Task.Delay(100);
         }
     }
 
@@ -93,10 +94,10 @@ namespace Xamarin.Essentials
 
     public static class Map
     {
-        public static Task OpenAsync(Location location, MapLaunchOptions options)
+        public static async Task OpenAsync(Location location, MapLaunchOptions options)
         {
             Console.WriteLine($"[map] {location.Latitude}, {location.Longitude}, {options.NavigationMode}");
-            return Task.CompletedTask;
+            await Task.Delay(100);
         }
     }
 }

@@ -34,10 +34,10 @@ namespace EvteRel.Tests
             Assert.All(roots.Items, t => Assert.True(t.IsMenuItem));
             Assert.Equal(120, roots.HeightRequest);
 
-            var children = new MenuViewModel("Shacharit");
+            var children = new MenuViewModel("Shacharit", 1);
             Assert.Equal(new[] { "Ohel Moshe" }, children.Items.Select(t => t.Title));
 
-            var prayers = new MenuViewModel("Ohel Moshe").Items.Cast<PrayerItemViewModel>().ToList();
+            var prayers = new MenuViewModel("Ohel Moshe", 3).Items.Cast<PrayerItemViewModel>().ToList();
             Assert.All(prayers, t => Assert.True(t.IsActivityItem && !t.IsMenuItem));
             Assert.Equal(new[] { "06:30", "07:15" }, prayers.Select(t => t.StartTime));
             Assert.Equal(new[] { "Ohel Moshe Vatikin", "Ohel Moshe Neitz" }, prayers.Select(t => t.NameAndSubject));
