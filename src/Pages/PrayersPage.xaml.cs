@@ -11,7 +11,7 @@ namespace EvteRel.Pages
     {
         #region Fields
 
-        private string menuItemTest;
+        private string menuItemText;
 
         private int? menuItemId;
 
@@ -23,7 +23,7 @@ namespace EvteRel.Pages
         {
             InitializeComponent();
 
-            menuItemTest = menuItemText;
+            this.menuItemText = menuItemText;
             this.menuItemId = menuItemId;
         }
 
@@ -39,7 +39,7 @@ namespace EvteRel.Pages
         {
             // A new view model is built every time the page appears, including on return from a
             // pushed page, so the list is rebuilt each time.
-            BindingContext = new MenuViewModel(menuItemTest, menuItemId);
+            BindingContext = new MenuViewModel(menuItemText, menuItemId);
 
             base.OnAppearing();
         }
