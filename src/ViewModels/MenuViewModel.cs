@@ -44,9 +44,7 @@ namespace EvteRel.ViewModels
                 // entries.
                 if (selectedItem.IsActivityGroup || !menu.Any(t => t.ParentId == selectedItem.Id))
                 {
-                    var tt = repository.GetPrayers(selectedItem.Id).Select(ToMenuItem);
-
-                    itemsList.AddRange(tt);
+                    itemsList.AddRange(repository.GetPrayers(selectedItem.Id).Select(ToMenuItem));
 
                 }
                 else
