@@ -20,11 +20,11 @@ namespace EvteRel.ViewModels
         /// </summary>
         private static IEnumerable<MenuItemViewModel> menu;
 
-        private SyanagoguesRepository repository;
+        private SynagoguesRepository repository;
 
         public MenuViewModel(string menuItemText = null, int? menuItemId = null)
         {
-            repository = new SyanagoguesRepository();
+            repository = new SynagoguesRepository();
             CurrentTabTitle = menuItemText;
             if (menu == null)
                 menu = repository.GetMenu(1).Select(ToMenuItem);

@@ -10,7 +10,7 @@ namespace EvteRel.Tests
         [Fact]
         public void GetMenuReadsOnlyThatTypesRows()
         {
-            var menu = new SyanagoguesRepository().GetMenu(1).ToList();
+            var menu = new SynagoguesRepository().GetMenu(1).ToList();
 
             Assert.Equal(new[] { "Shacharit", "Mincha", "Ohel Moshe" }, menu.Select(t => t.name));
             Assert.Equal(new int?[] { null, null, 1 }, menu.Select(t => t.parentRef));
@@ -19,7 +19,7 @@ namespace EvteRel.Tests
         [Fact]
         public void GetPrayersReadsThatRowsPrayersByStartTime()
         {
-            var prayers = new SyanagoguesRepository().GetPrayers(3).ToList();
+            var prayers = new SynagoguesRepository().GetPrayers(3).ToList();
 
             Assert.Equal(new[] { "06:30", "07:15" }, prayers.Select(t => t.start_time));
             Assert.Equal(new[] { "Vatikin", "Neitz" }, prayers.Select(t => t.subject));

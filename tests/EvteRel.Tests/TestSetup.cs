@@ -19,8 +19,8 @@ namespace EvteRel.Tests
         [ModuleInitializer]
         public static void Seed()
         {
-            SyanagoguesRepository.ConnectionString = "Host=localhost;Database=evterel_test;Username=evterel;Password=evterel";
-            using (var connection = new NpgsqlConnection(SyanagoguesRepository.ConnectionString))
+            SynagoguesRepository.ConnectionString = "Host=localhost;Database=evterel_test;Username=evterel;Password=evterel";
+            using (var connection = new NpgsqlConnection(SynagoguesRepository.ConnectionString))
             {
                 connection.Execute("truncate menu, prayers restart identity");
                 connection.Execute("insert into menu (type, name, parent_ref, coordinate) values (@type, @name, @parent, @coordinate)", new[]

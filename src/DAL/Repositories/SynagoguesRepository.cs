@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace EvteRel.DAL.Repositories
 {
-    public class SyanagoguesRepository
+    public class SynagoguesRepository
     {
         public static string ConnectionString = "Host=localhost;Database=evterel;Username=evterel;Password=evterel";
 
